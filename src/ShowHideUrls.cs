@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class ShowHideUrls : MonoBehaviour 
+{
+	public GameObject[] menu;
+	public GameObject btn1;
+	public GameObject btn2;
+
+	bool b;
+	/// <summary>
+	/// Both buttons are shown while any menu object is active and hidden otherwise. The activeSelf
+	/// checks avoid calling SetActive when the state would not change.
+	/// </summary>
+	void Update()
+	{
+		b = false;
+		foreach(GameObject g in menu)
+			if(g.activeSelf)
+				b = true;
+		if(b)
+		{
+			if(!btn1.activeSelf)
+				btn1.SetActive(true);
+			if(!btn2.activeSelf)
+				btn2.SetActive(true);
+		}
+		else
+		{
+			if(btn1.activeSelf)
+				btn1.SetActive(false);
+			if(btn2.activeSelf)
+				btn2.SetActive(false);
+		}
+	}
+	
+}
