@@ -1,0 +1,5 @@
+public enum BotAggressiveness
+{
+	Aggressive,
+	Peacefull
+}
