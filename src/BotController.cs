@@ -290,6 +290,8 @@ public class BotController : MonoBehaviour
 						// held at or below the water surface.
 						if (botType != BotType.Fish) {
 							if (transform.position.y < waterHeight - 2.5f) {
+								if (BotSpawnPoint.Bots.Contains(gameObject))
+									BotSpawnPoint.Bots.Remove(gameObject);
 								Destroy (gameObject);
 							}
 						} else if (transform.position.y > waterHeight) {

@@ -337,9 +337,8 @@ public class PlayerData : MonoBehaviour {
     if (useWarm) {
       warmcurrent += amount;
 
-      // Here health goes up by a fixed 4 instead of down by the amount.
       if (warmcurrent < 0 && amount < 0)
-        ChangeHealth(4);
+        ChangeHealth(amount);
 
       UpdateWarm();
     }
@@ -377,13 +376,16 @@ public class PlayerData : MonoBehaviour {
 
 
   /// <summary>
-  /// Only maximums change; current values are not raised, and the bars keep their old maximum.
+  /// Only maximums change, and the bars take them; current values are not raised.
   /// </summary>
   public void ChangeMaxStats(float health, float energy, float warm, float warmCoaf) {
     healthMax = healthMax + health;
     energyMax = energyMax + energy;
     warmmax = warmmax + warm;
     WarmResistance = WarmResistance + warmCoaf;
+    barHealth.SetMax((int)healthMax);
+    barEnergy.SetMax((int)energyMax);
+    barWarm.SetMax((int)warmmax);
   }
 
 }
