@@ -132,7 +132,10 @@ public class BotController : MonoBehaviour
 				}
 			} else
           {
-				_animator.SetInteger ("State", (int)state);
+				if (isAnimation)
+					_animation.CrossFade ("Death");
+				else
+					_animator.SetInteger ("State", (int)state);
 			}
 		} else 
     {

@@ -296,7 +296,8 @@ public class PlayerData : MonoBehaviour {
 
   public void UpdateWater() {
     waterCurrent = Mathf.Clamp(waterCurrent, 0, waterMax);
-    barWater.SetCurrent((int)waterCurrent);
+    if (barWater != null)
+      barWater.SetCurrent((int)waterCurrent);
   }
 
   /// <summary>

@@ -48,6 +48,8 @@ public class BotTests : SceneTest
 	[Fact]
 	public void A_killed_bot_dies_once_scores_loots_reports_and_is_removed_after_1_5_s ()
 	{
+		s.deer.isAnimation = true;
+		var clips = s.deer.animationObject.AddComponent<Animation> ();
 		Play (0.1f);
 		s.wolf.GetHit (100);
 		Assert.Equal (0, s.wolf.healthCurrent);
@@ -64,6 +66,9 @@ public class BotTests : SceneTest
 		Play (0.3f);
 		Assert.Null (GameObject.Find ("Wolf"));
 		Assert.DoesNotContain (s.wolf.gameObject, BotSpawnPoint.Bots);
+		s.deer.GetHit (100);
+		Play (0.02f);
+		Assert.Equal ("Death", clips.playing);
 	}
 
 	[Fact]

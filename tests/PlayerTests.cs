@@ -13,6 +13,7 @@ public class PlayerTests : SceneTest
 	public void Each_physics_step_regains_energy_drains_the_rest_and_the_bars_show_it ()
 	{
 		p.energyCurrent = 50;
+		p.barWater = null;
 		Play (1);
 		Assert.Equal (52, p.energyCurrent, 3);
 		Assert.Equal (99.796f, p.fulnessCurrent, 3);
