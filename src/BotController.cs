@@ -38,28 +38,28 @@ public class BotController : MonoBehaviour
 	public AudioClip soundGetHit;
 	public AudioClip soundDeath;
 
-	float _wtmr = 0f;
-	float _tmr = 0f;
-	float _uwtmr = 0f;
+	float _waitTimer = 0f;
+	float _stateTimer = 0f;
+	float _borderTimer = 0f;
 	bool _isAlive = true;
 	bool _hasSound = false;
 	bool _canAttack = true;
 	float _deadTimer = 1.5f;
 
-	Transform _pltr;
-	Quaternion _tq;
+	Transform _player;
+	Quaternion _rotation;
 	AudioSource _sound;
 	Animator _animator;
 	Animation _animation;
 	Rigidbody _rb;
-    Vector3 _v0;
+    Vector3 _startPosition;
 
 
   void Awake ()
 	{
 		healthCurrent = healthMax;
-		_pltr = GameController.Instance.pltr;
-		_tq = transform.rotation;
+		_player = GameController.Instance.pltr;
+		_rotation = transform.rotation;
 		_sound = GetComponent<AudioSource> ();
         
 		// Set sound if all sounds are present
@@ -72,7 +72,7 @@ public class BotController : MonoBehaviour
 			_animator = animationObject.GetComponent<Animator> ();
 
 		_rb = GetComponent<Rigidbody> ();
-        _v0 = transform.position;
+        _startPosition = transform.position;
 
     }
 
@@ -84,9 +84,9 @@ public class BotController : MonoBehaviour
 	/// <summary>
 	/// Movement and attack logic read state, so it is set even when no animation is played.
 	/// </summary>
-	void ChangeState (BotState a)
+	void ChangeState (BotState newState)
 	{
-		state = a;
+		state = newState;
 		    
 		if (!withoutAnimations)
       {
@@ -162,8 +162,8 @@ public class BotController : MonoBehaviour
 	            {
 					// The timer grows only after a border contact seeds it above zero. After 3 s
 					// without leaving the border, the bot is removed.
-					_uwtmr = _uwtmr > 0 ? _uwtmr + Time.deltaTime : 0;
-					if (_uwtmr > 3)
+					_borderTimer = _borderTimer > 0 ? _borderTimer + Time.deltaTime : 0;
+					if (_borderTimer > 3)
 	                {
 						// Every removal also drops the object from BotSpawnPoint.Bots, so the list
 						// holds no destroyed bots.
@@ -192,31 +192,31 @@ public class BotController : MonoBehaviour
 						transform.position += transform.forward * _runSpeed * 2.5f * Time.deltaTime;
 					}
 
-					// While _wtmr counts down after a turn-around, random state changes and
+					// While _waitTimer counts down after a turn-around, random state changes and
 					// chasing are suspended.
-					_wtmr = _wtmr > 0 ? _wtmr - Time.deltaTime : 0;
-					if (_wtmr == 0f)
+					_waitTimer = _waitTimer > 0 ? _waitTimer - Time.deltaTime : 0;
+					if (_waitTimer == 0f)
 	                {
-						_tmr += Time.deltaTime;
-						if (_tmr > 2.0f)
+						_stateTimer += Time.deltaTime;
+						if (_stateTimer > 2.0f)
 	                    {
-							_tmr = 0;
+							_stateTimer = 0;
 							// Every 2 s one roll in 0-9 is made: 1, 3, and 5-9 lead to walk (fish
 							// idle on 1); 2 leads to run; 0 and 4 keep the current state.
-							int a = Random.Range (0, 10);
+							int roll = Random.Range (0, 10);
 
-							if (a == 1)
+							if (roll == 1)
 	                        {
 								if (botType != BotType.Fish) {
 									ChangeState (BotState.Walk);
 								} else {
 									ChangeState (BotState.Idle);
 								}
-							} else if (a == 2) {
+							} else if (roll == 2) {
 								ChangeState (BotState.Run);
-							} else if (a == 3) {
+							} else if (roll == 3) {
 								ChangeState (BotState.Walk);
-							} else if (a > 4) {
+							} else if (roll > 4) {
 								ChangeState (BotState.Walk);
 							}
 						}
@@ -228,9 +228,9 @@ public class BotController : MonoBehaviour
 									// A fish more than 1 unit off the player's height is pushed
 									// vertically toward it until within twice the attack distance,
 									// and only turns to face the player once level.
-									if (Mathf.Abs (transform.position.y - _pltr.position.y) > 1) {
+									if (Mathf.Abs (transform.position.y - _player.position.y) > 1) {
 										if (currentDistance > distToAttack * 2f) {
-                                            if (transform.position.y > _pltr.position.y-0.5f)
+                                            if (transform.position.y > _player.position.y-0.5f)
 											    _rb.AddForce (new Vector3 (0, -100 * Time.deltaTime, 0));
                                             else
                                                 _rb.AddForce(new Vector3(0, 100 * Time.deltaTime, 0));
@@ -243,8 +243,8 @@ public class BotController : MonoBehaviour
 								}
 								// Only yaw is kept, so bots do not tilt toward a player above or
 								// below them.
-								_tq = transform.rotation;
-								transform.rotation = Quaternion.Euler (new Vector3 (0f, _tq.eulerAngles.y, 0f));
+								_rotation = transform.rotation;
+								transform.rotation = Quaternion.Euler (new Vector3 (0f, _rotation.eulerAngles.y, 0f));
 
 								_attackTimer = _attackTimer > 0 ? _attackTimer - Time.deltaTime : 0;
 								// The attack is ready only when the cooldown has reached exactly
@@ -276,12 +276,12 @@ public class BotController : MonoBehaviour
 								}
 							} else {
 								if (currentDistance < distToFollow && isAggressive == BotAggressiveness.Peacefull) {
-									transform.rotation = Quaternion.Euler (new Vector3 (0f, _tq.eulerAngles.y, 0f));
+									transform.rotation = Quaternion.Euler (new Vector3 (0f, _rotation.eulerAngles.y, 0f));
 									transform.rotation = Quaternion.LookRotation (GameController.Instance.pltr.position - transform.position, Vector3.up);
-									_tq = transform.rotation;
+									_rotation = transform.rotation;
 									// Peaceful bots face away from the player and flee at move
 									// speed.
-									transform.rotation = Quaternion.Euler (new Vector3 (0f, _tq.eulerAngles.y + 180f, 0f));
+									transform.rotation = Quaternion.Euler (new Vector3 (0f, _rotation.eulerAngles.y + 180f, 0f));
 									_runSpeed = moveSpeed;
 								} else {
 									_runSpeed = moveSpeed;
@@ -373,17 +373,17 @@ public class BotController : MonoBehaviour
 	    {
 			if (col.tag == "botBorder" && botType != BotType.Fish)
 	        {
-				_wtmr = 3;
+				_waitTimer = 3;
 				_turnSpeed = 0;
-				_tq = transform.rotation;
-				transform.rotation = Quaternion.Euler (new Vector3 (0f, _tq.eulerAngles.y + 180f, 0f));
-				_uwtmr += 0.01f;
+				_rotation = transform.rotation;
+				transform.rotation = Quaternion.Euler (new Vector3 (0f, _rotation.eulerAngles.y + 180f, 0f));
+				_borderTimer += 0.01f;
 			} else if (withoutAnimations && botType != BotType.Fish)
 	            {
-				_wtmr = 3;
+				_waitTimer = 3;
 				_turnSpeed = 0;
-				_tq = transform.rotation;
-				transform.rotation = Quaternion.Euler (new Vector3 (0f, _tq.eulerAngles.y + 180f + (Random.Range (-50, 50)), 0f));
+				_rotation = transform.rotation;
+				transform.rotation = Quaternion.Euler (new Vector3 (0f, _rotation.eulerAngles.y + 180f + (Random.Range (-50, 50)), 0f));
 			}
 		}
 	}
@@ -392,7 +392,7 @@ public class BotController : MonoBehaviour
 	{
 		if (col.tag != "Player" && healthCurrent > 0 && col.tag == "botBorder" && botType != BotType.Fish)
 	    {
-			_uwtmr = 0f;
+			_borderTimer = 0f;
 		}
 	}
 
@@ -400,11 +400,11 @@ public class BotController : MonoBehaviour
 	{
 		if (withoutAnimations && botType != BotType.Fish)
 	    {
-			if (_wtmr == 0f) {
-				_wtmr = 3;
+			if (_waitTimer == 0f) {
+				_waitTimer = 3;
 				_turnSpeed = 0;
-				_tq = transform.rotation;
-				transform.rotation = Quaternion.Euler (new Vector3 (0f, _tq.eulerAngles.y + 180f + (Random.Range (-50, 50)), 0f));
+				_rotation = transform.rotation;
+				transform.rotation = Quaternion.Euler (new Vector3 (0f, _rotation.eulerAngles.y + 180f + (Random.Range (-50, 50)), 0f));
 			}
 		}
 	}
