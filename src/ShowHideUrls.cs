@@ -6,18 +6,18 @@ public class ShowHideUrls : MonoBehaviour
 	public GameObject btn1;
 	public GameObject btn2;
 
-	bool b;
+	bool anyMenuActive;
 	/// <summary>
 	/// Both buttons are shown while any menu object is active and hidden otherwise. The activeSelf
 	/// checks avoid calling SetActive when the state would not change.
 	/// </summary>
 	void Update()
 	{
-		b = false;
+		anyMenuActive = false;
 		foreach(GameObject g in menu)
 			if(g.activeSelf)
-				b = true;
-		if(b)
+				anyMenuActive = true;
+		if(anyMenuActive)
 		{
 			if(!btn1.activeSelf)
 				btn1.SetActive(true);

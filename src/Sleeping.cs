@@ -9,7 +9,7 @@ public class Sleeping : MonoBehaviour {
     public float timer;
 
     bool LocalFadeIn;
-    float a;
+    float visibility;
 
     void Awake () {
         timer=0;
@@ -46,13 +46,13 @@ public class Sleeping : MonoBehaviour {
     void Update () {
         if(timer>0) {
             timer -= Time.deltaTime;
-            // The alpha follows |timer-3|-1 clamped to [0,1]. Example: timer 5 gives 1 (clear),
+            // The visibility follows |timer-3|-1 clamped to [0,1]. Example: timer 5 gives 1 (clear),
             // timer 3 gives 0 (fully black).
-            a = Mathf.Abs(timer - 3) - 1;
-            if(a>1) {
-                a = 1;
-            } else if(a<0) {
-                a = 0;
+            visibility = Mathf.Abs(timer - 3) - 1;
+            if(visibility>1) {
+                visibility = 1;
+            } else if(visibility<0) {
+                visibility = 0;
                 // LocalFadeIn makes time advance and health and energy refill once, at the first
                 // fully black frame, not on every black frame.
                 if(LocalFadeIn) {
@@ -62,8 +62,8 @@ public class Sleeping : MonoBehaviour {
                     LocalFadeIn = false;
                 }
             }
-            faderBlack1.color = new Color(0,0,0,1-a);           
-            faderBlack2.color = new Color(0,0,0,1-a);           
+            faderBlack1.color = new Color(0,0,0,1-visibility);           
+            faderBlack2.color = new Color(0,0,0,1-visibility);           
             if(timer <= 0) {
                 timer = 0;
                 GameController.Instance.ShowJOY();

@@ -11,7 +11,7 @@ public class StatBar : MonoBehaviour
 
     public Color barColor = Color.white;
 
-	float dx;
+	float fill;
 
     public Image indicatorImage;
 
@@ -24,28 +24,28 @@ public class StatBar : MonoBehaviour
 	/// The value is clamped to [0, pmax] before the fill ratio is taken. pmax stays 0 until SetMax
 	/// receives a positive value.
 	/// </summary>
-	public void SetCurrent( int a){
-		if(a<0){
+	public void SetCurrent( int value){
+		if(value<0){
 			pcur = 0;
-		}else if(a > pmax){
+		}else if(value > pmax){
 			pcur = pmax;
 		}else{
-			pcur = a;
+			pcur = value;
 		}
-		dx = (((float)pcur / (float)pmax));
-		if(dx > 1)
-			dx = 1;
-		else if(dx < 0)
-			dx = 0;
-	    indicatorImage.fillAmount = dx;
+		fill = (float)pcur / pmax;
+		if(fill > 1)
+			fill = 1;
+		else if(fill < 0)
+			fill = 0;
+	    indicatorImage.fillAmount = fill;
 	}
 
 	/// <summary>
 	/// Zero or negative maximums are ignored, so an earlier maximum is kept.
 	/// </summary>
-	public void SetMax( int a){
-		if (a > 0)
-			pmax = a;
+	public void SetMax( int value){
+		if (value > 0)
+			pmax = value;
 	}
 
 	/// <summary>
@@ -53,11 +53,11 @@ public class StatBar : MonoBehaviour
 	/// show.
 	/// </summary>
 	void Update(){
-		dx = (((float)pcur / (float)pmax));
-		if(dx > 1)
-			dx = 1;
-		else if(dx < 0)
-			dx = 0;
-	    indicatorImage.fillAmount = dx;
+		fill = (float)pcur / pmax;
+		if(fill > 1)
+			fill = 1;
+		else if(fill < 0)
+			fill = 0;
+	    indicatorImage.fillAmount = fill;
 	}
 }
