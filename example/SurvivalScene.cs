@@ -58,7 +58,6 @@ public class SurvivalScene
 		bed = new GameObject ("Bed").AddComponent<Sleeping> ();
 		spawner = new GameObject ("MeatSpawner").AddComponent<SpawnItems> ();
 		spawner.itemGO = new GameObject ("Meat");
-		spawner.itemGO.AddComponent<LootItem> ();
 		urls = new GameObject ("Urls").AddComponent<ShowHideUrls> ();
 		urls.menu = new[] { new GameObject ("Menu") };
 		urls.btn1 = new GameObject ("UrlButton1");

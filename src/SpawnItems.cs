@@ -16,7 +16,6 @@ public class SpawnItems : MonoBehaviour {
   // Use this for initialization
   void Awake () {
     _respawnTimer = respawnTimerBase;
-    LootItem li = itemGO.GetComponent<LootItem>();
   }
 	
 	// Update is called once per frame
