@@ -30,7 +30,6 @@ public class PlayerData : MonoBehaviour {
   public float warmmax;
   public float warmcurrent;
   public float _WarmRegenPerSecond;
-  private float WarmRegenStore;
   public float warmTimer;
 
   //Health
@@ -156,8 +155,7 @@ public class PlayerData : MonoBehaviour {
   /// </summary>
   private float WarmRegenModifier {
     get {
-      WarmRegenStore = WarmRegenPerSecond * Time.fixedDeltaTime;
-      return WarmRegenStore;
+      return WarmRegenPerSecond * Time.fixedDeltaTime;
     }
   }
 
